@@ -60,6 +60,7 @@ public class MainMenuScript : PELDERIXNetworkHandlerDelegate
 	public void moreAppsButton()
 	{
 		MORE_APPS_URL	="https://play.google.com/store/apps/developer?id=Example%20Studio&hl=en";
+		Application.OpenURL(MORE_APPS_URL);
 	}
 	
     public override void NetworkCallFailure(string errorMsg)
