@@ -37,8 +37,8 @@ public class PauseMenu : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Undoes the pause set by PauseMenuCall: it restores the drive controls, pause button and
-	/// cameras, and turns kinematic off so physics moves the forklift again.
+	/// Undoes the pause set by PauseMenuCall: it restores the drive controls, lift-up control, pause
+	/// button and cameras, and turns kinematic off so physics moves the forklift again.
 	/// </summary>
 	public void resume()
 	{
@@ -47,6 +47,7 @@ public class PauseMenu : MonoBehaviour
 		down.SetActive(true);
 		left.SetActive(true);
 		right.SetActive(true);
+		lifterUp.SetActive(true);
 		
 		pause.SetActive(true);
 		cameras.SetActive(true);

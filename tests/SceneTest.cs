@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -27,9 +28,16 @@ public abstract class SceneTest : IDisposable {
 			Host.Frame ();
 	}
 
-	protected static GameObject Body (string name = "body") {
-		GameObject o = new GameObject (name);
-		o.AddComponent<Rigidbody> ();
-		return o;
+	/// <summary>The script on an object of its own, each unset object or component field given an object (with a rigidbody) of its name.</summary>
+	protected static T Make<T> () where T : MonoBehaviour, new() {
+		T script = new GameObject (typeof(T).Name).AddComponent<T> ();
+		foreach (FieldInfo f in typeof(T).GetFields ())
+			if (f.GetValue (script) == null && (f.FieldType == typeof(GameObject) || f.FieldType.IsSubclassOf (typeof(Component)))) {
+				GameObject o = new GameObject (f.Name);
+				o.AddComponent<Rigidbody> ();
+				f.SetValue (script, f.FieldType == typeof(GameObject) ? o : f.FieldType == typeof(Transform) ? o.transform
+					: typeof(GameObject).GetMethod ("AddComponent").MakeGenericMethod (f.FieldType).Invoke (o, null));
+			}
+		return script;
 	}
 }
