@@ -19,7 +19,7 @@ public class DisableSiren : MonoBehaviour {
 	{
 		if (count == 1)
 		{
-
+			sirenSound.Play();
 		}else
 		{
 			sirenSound.Stop();

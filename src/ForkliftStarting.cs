@@ -45,6 +45,10 @@ public class ForkliftStarting : MonoBehaviour {
 
 	public void playCarMovementSound()
 	{
+		if(soundEnabled)
+		{
+			carMovementSound.SetActive(true);
+		}
 	}
 
 	public void playCarSpinningSound()
@@ -75,6 +79,7 @@ public class ForkliftStarting : MonoBehaviour {
 	{
 		if(soundEnabled)
 		{
+			policeCarSirenSound.SetActive(true);
 		}
 	}
 

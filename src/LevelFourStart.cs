@@ -38,6 +38,10 @@ public class LevelFourStart : MonoBehaviour {
 
 	public void playCarMovementSound()
 	{
+		if(soundEnabled)
+		{
+			carMovementSound.SetActive(true);
+		}
 	}
 
 	public void playCarSpinningSound()

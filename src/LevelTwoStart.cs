@@ -61,6 +61,7 @@ public class LevelTwoStart : MonoBehaviour {
 	{
 		if(soundEnabled)
 		{
+			policeCarSirenSound.SetActive(true);
 		}
 	}
 

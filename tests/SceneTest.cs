@@ -29,15 +29,23 @@ public abstract class SceneTest : IDisposable {
 	}
 
 	/// <summary>The script on an object of its own, each unset object or component field given an object (with a rigidbody) of its name.</summary>
-	protected static T Make<T> () where T : MonoBehaviour, new() {
-		T script = new GameObject (typeof(T).Name).AddComponent<T> ();
-		foreach (FieldInfo f in typeof(T).GetFields ())
+	protected static T Make<T> () where T : MonoBehaviour {
+		return (T)Make (typeof(T));
+	}
+
+	protected static MonoBehaviour Make (Type type) {
+		MonoBehaviour script = (MonoBehaviour)Add (new GameObject (type.Name), type);
+		foreach (FieldInfo f in type.GetFields ())
 			if (f.GetValue (script) == null && (f.FieldType == typeof(GameObject) || f.FieldType.IsSubclassOf (typeof(Component)))) {
 				GameObject o = new GameObject (f.Name);
 				o.AddComponent<Rigidbody> ();
 				f.SetValue (script, f.FieldType == typeof(GameObject) ? o : f.FieldType == typeof(Transform) ? o.transform
-					: typeof(GameObject).GetMethod ("AddComponent").MakeGenericMethod (f.FieldType).Invoke (o, null));
+					: Add (o, f.FieldType));
 			}
 		return script;
+	}
+
+	static object Add (GameObject o, Type type) {
+		return typeof(GameObject).GetMethod ("AddComponent").MakeGenericMethod (type).Invoke (o, null);
 	}
 }
