@@ -14,6 +14,8 @@ public abstract class SceneTest : IDisposable {
 	protected SceneTest () {
 		Host.Reset ();
 		SelteMex.TenlogixAds.tenlogixAdsSdk_initialized = false;
+		Screen.width = 960;
+		Screen.height = 640;
 		Console.SetOut (log);
 	}
 
