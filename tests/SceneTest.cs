@@ -16,6 +16,7 @@ public abstract class SceneTest : IDisposable {
 		SelteMex.TenlogixAds.tenlogixAdsSdk_initialized = false;
 		Screen.width = 960;
 		Screen.height = 640;
+		SystemInfo.supportsImageEffects = true;
 		Console.SetOut (log);
 	}
 
