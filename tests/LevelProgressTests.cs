@@ -38,11 +38,7 @@ public class LevelProgressTests : SceneTest {
 	[Fact]
 	public void ParkingACarCompletesTheLevelAndUnlocksTheNext () {
 		Application.LoadLevel ("level02");
-		CarParkDetector detector = new GameObject ("ParkingArea").AddComponent<CarParkDetector> ();
-		detector.objectiveComplete = new GameObject ("ObjectiveComplete");
-		detector.objectiveCompleteSound = new GameObject ("ObjectiveCompleteSound");
-		detector.sirenSound = new GameObject ("Siren");
-		detector.lifterSound = new GameObject ("Lifter");
+		CarParkDetector detector = Make<CarParkDetector> ();
 		GameObject car = new GameObject ("Car") { tag = "Car" };
 		car.AddComponent<BoxCollider> ();
 		Host.Frame ();
@@ -59,13 +55,10 @@ public class LevelProgressTests : SceneTest {
 	[Fact]
 	public void LevelThreeNeedsBothCarsParked () {
 		Application.LoadLevel ("level03");
-		Level3ObjectiveVisible objective = new GameObject ("Objective").AddComponent<Level3ObjectiveVisible> ();
-		objective.objectiveComplete = new GameObject ("ObjectiveComplete");
-		objective.objectiveCompleteSound = new GameObject ("ObjectiveCompleteSound");
-		CarParkingDetector2 first = new GameObject ("Spot1").AddComponent<CarParkingDetector2> ();
-		CarParkingDetector2 second = new GameObject ("Spot2").AddComponent<CarParkingDetector2> ();
-		objective.plane1 = first.plane1 = new GameObject ("Plane1");
-		objective.plane2 = second.plane1 = new GameObject ("Plane2");
+		Level3ObjectiveVisible objective = Make<Level3ObjectiveVisible> ();
+		CarParkingDetector2 first = Make<CarParkingDetector2> (), second = Make<CarParkingDetector2> ();
+		first.plane1 = objective.plane1;
+		second.plane1 = objective.plane2;
 		GameObject car = new GameObject ("Car") { tag = "Car" }, car2 = new GameObject ("Car2") { tag = "Car2" };
 		car.AddComponent<BoxCollider> ();
 		car2.AddComponent<BoxCollider> ();

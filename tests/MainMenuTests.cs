@@ -4,17 +4,9 @@ using UnityEngine;
 using Xunit;
 
 public class MainMenuTests : SceneTest {
-	static MainMenuScript Menu () {
-		MainMenuScript menu = new GameObject ("MainMenu").AddComponent<MainMenuScript> ();
-		menu.playButtonSound = new GameObject ("play");
-		menu.rateUsButtonSound = new GameObject ("rate");
-		menu.moreAppsButtonSound = new GameObject ("more");
-		return menu;
-	}
-
 	[Fact]
 	public void StartSetsUpTheAdsOnceThroughTheCallbackAndAsksForABanner () {
-		MainMenuScript menu = Menu ();
+		MainMenuScript menu = Make<MainMenuScript> ();
 		Host.Frame ();
 		Assert.Equal (SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Assert.True (TenlogixAds.tenlogixAdsSdk_initialized);
@@ -26,7 +18,7 @@ public class MainMenuTests : SceneTest {
 		PlayerPrefs.SetInt ("ChartBoastPart", 1);
 		Screen.sleepTimeout = SleepTimeout.SystemSetting;
 		Application.LoadLevel ("level00");
-		Menu ();
+		Make<MainMenuScript> ();
 		Host.Frame ();
 		Assert.Equal (SleepTimeout.SystemSetting, Screen.sleepTimeout);
 		Assert.Single (Regex.Matches (Log, "Ad configuration request"));
@@ -35,7 +27,7 @@ public class MainMenuTests : SceneTest {
 
 	[Fact]
 	public void ButtonsPlayRateAndOpenMoreApps () {
-		MainMenuScript menu = Menu ();
+		MainMenuScript menu = Make<MainMenuScript> ();
 		Host.Frame ();
 		menu.gameObject.SendMessage ("rateUsButton");
 		Assert.Contains ("Opening market://details?id=com.solvavel.extremeforkliftparking.challenge", Log);

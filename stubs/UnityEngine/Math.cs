@@ -68,10 +68,6 @@ namespace UnityEngine {
 			Vector3 t = Cross (u, v) * 2f;
 			return v + t * q.w + Cross (u, t);
 		}
-
-		public override string ToString () {
-			return "(" + x.ToString ("0.00") + ", " + y.ToString ("0.00") + ", " + z.ToString ("0.00") + ")";
-		}
 	}
 
 	public struct Quaternion {
