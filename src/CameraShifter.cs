@@ -9,9 +9,8 @@ public class CameraShifter : MonoBehaviour {
 		if (counter == 0) {
 			sideCam.gameObject.SetActive (true);
 			counter++;
-		}
-
-		sideCam.gameObject.SetActive (false);
+		} else
+			sideCam.gameObject.SetActive (false);
 
 	}
 

@@ -115,13 +115,14 @@ public class ForkliftTests : SceneTest {
 	}
 
 	[Fact]
-	public void CameraShifterHidesTheSideCameraOnContact () {
+	public void CameraShifterShowsTheSideCameraWhileTheCarIsInside () {
 		CameraShifter shifter = Make<CameraShifter> ();
 		shifter.gameObject.SendMessage ("OnTriggerEnter", shifter.sideCam.collider);
 		Assert.Equal (1, shifter.counter);
-		Assert.False (shifter.sideCam.gameObject.activeSelf);
+		Assert.True (shifter.sideCam.gameObject.activeSelf);
 		shifter.gameObject.SendMessage ("OnTriggerExit", shifter.sideCam.collider);
 		Assert.Equal (0, shifter.counter);
+		Assert.False (shifter.sideCam.gameObject.activeSelf);
 	}
 
 	[Fact]
