@@ -39,10 +39,13 @@ public class LevelProgressTests : SceneTest {
 	public void ParkingACarCompletesTheLevelAndUnlocksTheNext () {
 		Application.LoadLevel ("level02");
 		CarParkDetector detector = Make<CarParkDetector> ();
-		GameObject car = new GameObject ("Car") { tag = "Car" };
+		GameObject car = new GameObject ("Car") { tag = "Car" }, forklift = new GameObject ("Forklift");
 		car.AddComponent<BoxCollider> ();
+		forklift.AddComponent<BoxCollider> ();
 		Host.Frame ();
 		Assert.False (detector.objectiveComplete.activeSelf);
+		detector.gameObject.SendMessage ("OnTriggerEnter", forklift.collider);
+		Assert.Equal ("", PlayerPrefs.GetString ("Level_3_Unlocked"));
 
 		detector.gameObject.SendMessage ("OnTriggerEnter", car.collider);
 		Assert.True (detector.objectiveComplete.activeSelf && detector.objectiveCompleteSound.activeSelf);
