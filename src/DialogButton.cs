@@ -156,9 +156,9 @@ public class DialogButton : MonoBehaviour {
 							if(hasTexture){
 								render.sprite = texture1;
 							}
-						}
 							if(TouchUp_Click_Event != null)
 								TouchUp_Click_Event(transform.gameObject);
+						}
 							
 						}
 						selected = null;

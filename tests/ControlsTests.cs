@@ -55,6 +55,10 @@ public class ControlsTests : SceneTest {
 		Assert.Same (button.texture1, Shown (button));
 		Assert.Equal (scale, button.transform.localScale.x, 3);
 		Assert.Equal (1, downs);
+		Input.mouseButtonUp = true;
+		Input.mouseButtonHeld = false;
+		Host.Frame ();
+		Assert.Equal (1, ups);
 	}
 
 	[Fact]
