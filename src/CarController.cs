@@ -89,7 +89,7 @@ public class CarController : MonoBehaviour {
 	}
 
 	
-	void FixedUpdate () {
+	void Update () {
 
 		// Pause Menu Start
 		if (Input.GetKeyDown(KeyCode.Escape)){

@@ -32,10 +32,10 @@ public class ForkliftTests : SceneTest {
 		car.LeftUp ();
 		Assert.Equal (0f, car.wheelFR.steerAngle);
 		Input.keysDown.Add ("d");
-		Host.Frame ();
+		Host.Frame (0.01f);
 		Assert.Equal (6f, car.wheelFR.steerAngle);
 		Input.keysUp.Add ("d");
-		Host.Frame ();
+		Host.Frame (0.01f);
 		Assert.Equal (0f, car.wheelFL.steerAngle);
 
 		car.Brake ();
@@ -50,7 +50,7 @@ public class ForkliftTests : SceneTest {
 		Assert.Equal (car.AntiRoll * 0.02f, car.rigidbody.velocity.y, 1);
 
 		Input.keysDown.Add ("escape");
-		Host.Frame ();
+		Host.Frame (0.01f);
 		Assert.True (pause.pauseMenu.activeSelf);
 	}
 
