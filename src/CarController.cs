@@ -39,7 +39,7 @@ public class CarController : MonoBehaviour {
 	
 
 	public float Speed(){
-		return this.wheelRR.radius*Mathf.PI*this.wheelRR.rpm*60f/1000f;
+		return this.wheelRR.radius*2f*Mathf.PI*this.wheelRR.rpm*60f/1000f;
 	}
 	public float Rpm(){
 		return this.wheelRL.rpm;
@@ -111,7 +111,7 @@ public class CarController : MonoBehaviour {
 		
 		scaledTorque =  SQVal*this.torque*this.brakeVal;
 
-		if (SQVal == -1f) {
+		if (SQVal == -6f) {
 			brakeVal = 0.39f;
 		} else {
 			brakeVal = 1f;

@@ -18,7 +18,7 @@ public class CarMoveForward : MonoBehaviour {
 	void Update () 
 	{
 		//Create the ray with the defined position and forward direction.
-		ray = new Ray(capsTrans.position, Vector3.forward);
+		ray = new Ray(capsTrans.position, capsTrans.forward);
 
 		//If the ray hits...
 		if(Physics.Raycast(ray.origin, ray.direction, out hit, 20))

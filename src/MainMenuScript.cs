@@ -13,8 +13,6 @@ public class MainMenuScript : PELDERIXNetworkHandlerDelegate
 	// Use this for initialization
 	void Start () 
 	{
-		if(Input.GetKeyDown(KeyCode.Escape))
-			Application.Quit();;
 		// Setup runs only while the ad SDK reports it is not yet initialized, so later visits to
 		// the menu reuse the existing configuration.
 		if(!TenlogixAds.tenlogixAdsSdk_initialized)
@@ -42,7 +40,8 @@ public class MainMenuScript : PELDERIXNetworkHandlerDelegate
 	// Update is called once per frame
 	void Update () 
 	{
-		
+		if(Input.GetKeyDown(KeyCode.Escape))
+			Application.Quit();;
 	}
 	
 	public void playButton()

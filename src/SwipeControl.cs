@@ -66,7 +66,7 @@ public class SwipeControl : MonoBehaviour
 					else if(swipeSideWays == true && deltaX <=0)
 					{
 						
-						this.transform.Translate(new Vector3(-15, 0, 0) *Time.deltaTime*0.1f);
+						this.transform.Translate(new Vector3(15, 0, 0) *Time.deltaTime*0.1f);
 						
 
 						Debug.Log("right entered");

@@ -46,7 +46,7 @@ public class ForkliftTests : SceneTest {
 		car.wheelRR.rpm = 100f;
 		car.wheelFR.groundHit = new WheelHit { point = new Vector3 (0f, -0.5f, 0f) };
 		Host.Frame ();
-		Assert.Equal ("Speed: 9 km/h", car.speedText.text);
+		Assert.Equal ("Speed: 19 km/h", car.speedText.text);
 		Assert.Equal (car.AntiRoll * 0.02f, car.rigidbody.velocity.y, 1);
 
 		Input.keysDown.Add ("escape");
