@@ -41,7 +41,7 @@ public class MainMenuScript : PELDERIXNetworkHandlerDelegate
 	void Update () 
 	{
 		if(Input.GetKeyDown(KeyCode.Escape))
-			Application.Quit();;
+			Application.Quit();
 	}
 	
 	public void playButton()
