@@ -17,7 +17,7 @@ public class CarController : MonoBehaviour {
 	public float torque = 25f;
 	public float brakeTorque = 1000000f;
 	public float AntiRoll = 20000f;
-	public CarController.DriveMode driveMode = CarController.DriveMode.Rear;
+	public DriveMode driveMode = DriveMode.Rear;
 	public bool isBraking;
 	public WheelCollider wheelFR;
 	public WheelCollider wheelFL;
@@ -145,10 +145,10 @@ public class CarController : MonoBehaviour {
 		}//not turing
 		
 		
-		this.wheelFR.motorTorque = (this.driveMode == CarController.DriveMode.Rear) ? 0f : this.scaledTorque;
-		this.wheelFL.motorTorque = (this.driveMode == CarController.DriveMode.Rear) ? 0f : this.scaledTorque;
-		this.wheelRR.motorTorque = (this.driveMode == CarController.DriveMode.Front) ? 0f : this.scaledTorque;
-		this.wheelRL.motorTorque = (this.driveMode == CarController.DriveMode.Front) ? 0f : this.scaledTorque;
+		this.wheelFR.motorTorque = (this.driveMode == DriveMode.Rear) ? 0f : this.scaledTorque;
+		this.wheelFL.motorTorque = (this.driveMode == DriveMode.Rear) ? 0f : this.scaledTorque;
+		this.wheelRR.motorTorque = (this.driveMode == DriveMode.Front) ? 0f : this.scaledTorque;
+		this.wheelRL.motorTorque = (this.driveMode == DriveMode.Front) ? 0f : this.scaledTorque;
 	}
 
 
