@@ -49,7 +49,7 @@ public class DialogButton : MonoBehaviour {
 		
 		px = gameObject.transform.localScale.x;
 		py = gameObject.transform.localScale.y;
-		render =(SpriteRenderer) gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 	}
 	
 	public void SetActive(bool s){

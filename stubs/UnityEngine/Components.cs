@@ -88,13 +88,11 @@ namespace UnityEngine {
 		public bool enableEmission = true;
 	}
 
-	public class Renderer : Component { }
-
 	public class Sprite : Object {
 		public Rect rect, textureRect;
 	}
 
-	public class SpriteRenderer : Renderer {
+	public class SpriteRenderer : Component {
 		public Sprite sprite;
 	}
 

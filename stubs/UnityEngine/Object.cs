@@ -61,7 +61,6 @@ namespace UnityEngine {
 		public Transform transform { get { return GetComponent<Transform> (); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 		public Collider collider { get { return GetComponent<Collider> (); } }
-		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 
 		public T AddComponent<T> () where T : Component, new() {
 			T c = new T ();
@@ -104,7 +103,6 @@ namespace UnityEngine {
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider collider { get { return gameObject.collider; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 
 		public T GetComponent<T> () where T : Component {
 			return gameObject.GetComponent<T> ();
